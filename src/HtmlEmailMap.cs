@@ -1,0 +1,30 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Parse.Classes
+{
+    [IgnoreNamespace]
+    public class HtmlTransform : XmlMap {
+        public HtmlTransform(ParseXmlOptions options) {
+            // A missing options object is replaced with a default, so later reads of options never
+            // see null.
+            Type.SetField(this, "options", options ?? new ParseXmlOptions());
+            Type.SetField(this, "level", 1);
+            // Type.SetField writes fields by their script names, so "blk" exists at runtime though
+            // XmlMap declares no such member.
+            Type.SetField(this, "blk", 0);
+        }
+    }
+    [IgnoreNamespace]
+    public class HtmlEmailMap : HtmlTransform {
+        public HtmlEmailMap(ParseXmlOptions options) : base(options) {
+        }
+
+        /// <summary>
+        /// Overrides the per-element hook but only defers to the base behaviour.
+        /// </summary>
+        public override void Any(ParseXml po) {
+            base.Any(po);
+        }
+    }
+}
