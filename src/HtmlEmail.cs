@@ -15,7 +15,9 @@ namespace Parse.Classes
         /// <param name="txt">HTML string to convert to email</param>
         /// <returns>Email compatible HTML content</returns>
         [PreserveCase, AlternateSignature, PreserveName]
-        public extern static string ToEmail(string txt);
+        public static string ToEmail(string txt) {
+            return ToEmail(txt, null);
+        }
 
         /// <summary>
         /// Removes all possible email response blocking styles from the HTML according to the
