@@ -19,8 +19,8 @@ namespace Parse.Classes
         /// <returns>Processing result</returns>
         [PreserveCase, PreserveName]
         public static ProcessXml Process(string content, XmlMap map) {
-            // Placeholder body; the imported script returns the actual result.
-            return null;
+            string output = ParseXml.Walk(content, map);
+            return new ProcessXml { output = output, changed = output != content };
         }
     }
 }

@@ -5,6 +5,7 @@ namespace Parse.Classes
     /// <summary>
     /// Imported means Script# generates no script for this class; these members only describe an
     /// object defined elsewhere in script.
+    /// In the .NET build the bodies do that script's work.
     /// </summary>
     [Imported]
     public class XmlMap {
@@ -16,10 +17,12 @@ namespace Parse.Classes
         /// </summary>
         [PreserveName]
         public virtual void Any(ParseXml po) {
+            po.Append(po.GetFront() + po.GetWhite() + po.BuildTag());
         }
 
         [PreserveName]
         public virtual void Area(ParseXml po) {
+            ParseXml.ParseInner(po);
         }
     }
 }
