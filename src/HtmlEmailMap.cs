@@ -21,9 +21,16 @@ namespace Parse.Classes
         }
 
         /// <summary>
-        /// Overrides the per-element hook but only defers to the base behaviour.
+        /// Removes the styles that email clients filter out, then defers to the base behaviour.
         /// </summary>
         public override void Any(ParseXml po) {
+            if (po.GetAttr("style") != null) {
+                foreach (string name in new string[] { "position", "float", "z-index", "top", "right", "bottom", "left", "overflow", "visibility" }) {
+                    po.GetStyleMap().Remove(name);
+                }
+                string style = po.BuildStyle();
+                po.SetAttr("style", style.Length == 0 ? null : style);
+            }
             base.Any(po);
         }
     }
