@@ -182,14 +182,15 @@ namespace Parse.Classes
             Match m = tags.Match(text, pos, close - pos);
             while (m.Success && !m.Groups[1].Success) m = m.NextMatch();
             if (!m.Success) return null;
+            int after = m.Index + m.Length;
             ParseXml el = new ParseXml { text = text, map = map, options = options, buffer = buffer,
-                front = pos, tag = m.Index, open = m.Index + m.Length, close = m.Index + m.Length, end = m.Index + m.Length,
+                front = pos, tag = m.Index, open = after, close = after, end = after,
                 tagName = options.usecase ? m.Groups[1].Value : m.Groups[1].Value.ToLowerInvariant(),
                 tagAttr = m.Groups[2].Value, tagEndr = m.Groups[3].Value + ">" };
             if (m.Groups[3].Length > 0) return el;
             int depth = 0;
             StringComparison cmp = options.usecase ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
-            for (Match t = tags.Match(text, el.open, close - el.open); t.Success; t = t.NextMatch()) {
+            for (Match t = tags.Match(text, after, close - after); t.Success; t = t.NextMatch()) {
                 if (!string.Equals(t.Groups[1].Value + t.Groups[4].Value, el.tagName, cmp)) continue;
                 if (t.Groups[1].Success) depth += t.Groups[3].Length == 0 ? 1 : 0;
                 else if (depth-- == 0) {
